@@ -1,0 +1,43 @@
+// Stand-in for Unity's UI and event system: images, buttons, texts and the pointer events of a touch.
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+        public Sprite sprite;
+        public float fillAmount = 1;
+    }
+
+    public class Button : Behaviour
+    {
+        public bool interactable = true;
+        public bool IsInteractable() { return interactable; }
+    }
+
+    public class Text : Behaviour
+    {
+        public string text = "";
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData
+    {
+        public Vector2 position;
+    }
+
+    public interface IDragHandler
+    {
+        void OnDrag(PointerEventData eventData);
+    }
+
+    public interface IPointerDownHandler
+    {
+        void OnPointerDown(PointerEventData eventData);
+    }
+
+    public interface IPointerUpHandler
+    {
+        void OnPointerUp(PointerEventData eventData);
+    }
+}
