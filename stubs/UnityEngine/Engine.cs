@@ -38,16 +38,9 @@ namespace UnityEngine
                         }
         }
 
-        static void Each(string message)
+        // Awake for the objects that went live, then Start before their first frame
+        static void StartPending()
         {
-            foreach (GameObject g in objects.ToArray())
-                foreach (Component c in g.components.ToArray())
-                    if (c is MonoBehaviour m && m.started && m.enabled && !m.destroyed && g.running) m.Call(message, null);
-        }
-
-        public static void Frame()
-        {
-            time += step;
             AwakePending();
             for (bool more = true; more;)
             {
@@ -60,6 +53,19 @@ namespace UnityEngine
                             m.Call("Start", null);
                         }
             }
+        }
+
+        static void Each(string message)
+        {
+            foreach (GameObject g in objects.ToArray())
+                foreach (Component c in g.components.ToArray())
+                    if (c is MonoBehaviour m && m.started && m.enabled && !m.destroyed && g.running) m.Call(message, null);
+        }
+
+        public static void Frame()
+        {
+            time += step;
+            StartPending();
             Each("FixedUpdate");
             Physics2D.Step(step);
             Each("Update");
@@ -89,7 +95,7 @@ namespace UnityEngine
             activeScene = scene;
             Log("scene: " + scene);
             SceneManager.builders[scene]();
-            AwakePending();
+            StartPending();
         }
 
         /// <summary>A new game: no objects, no scene, empty PlayerPrefs, time 0.</summary>

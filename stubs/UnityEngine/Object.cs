@@ -8,8 +8,10 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        string name_;
         internal bool destroyed;
+
+        public virtual string name { get { return name_; } set { name_ = value; } }
 
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
         public static bool operator ==(Object a, Object b) { return IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b); }
@@ -54,12 +56,14 @@ namespace UnityEngine
 
         public bool activeSelf { get { return activeSelf_; } }
         public bool activeInHierarchy { get { return activeSelf_ && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-        internal bool running { get { return live && !destroyed && activeInHierarchy; } }
+        /// <summary>Stand-in only: in the running scene (not a prefab), not destroyed, active.</summary>
+        public bool running { get { return live && !destroyed && activeInHierarchy; } }
 
         public void SetActive(bool value)
         {
+            bool wake = value && !activeSelf_ && live;
             activeSelf_ = value;
-            if (value && live) Engine.AwakePending();
+            if (wake) Engine.AwakePending();
         }
 
         public T GetComponent<T>() where T : class
@@ -68,9 +72,14 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() where T : class
+        {
+            return components.FindAll(c => c is T && !c.destroyed).ConvertAll(c => c as T).ToArray();
+        }
+
         public T AddComponent<T>() where T : Component, new()
         {
-            var c = new T { gameObject = this, name = name };
+            var c = new T { gameObject = this };
             components.Add(c);
             return c;
         }
@@ -127,6 +136,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject;
+        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public Transform transform { get { return gameObject.transform; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 
