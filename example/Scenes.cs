@@ -20,6 +20,8 @@ public static class Scenes
         SceneManager.builders["ChooseBackground"] = ChooseBackground;
         SceneManager.builders["ArcadeScene"] = ArcadeScene;
         SceneManager.builders["GameScene"] = GameScene;
+        SceneManager.builders["AboutUs"] = () => Obj("AboutUsManager").AddComponent<AboutUsManager>();
+        SceneManager.builders["Settings"] = Settings;
     }
 
     static GameObject Obj(string name, GameObject parent = null, bool active = true, float x = 0, float y = 0)
@@ -80,6 +82,13 @@ public static class Scenes
         m.usaF = Btn("UsaF");
         m.loadingText = Txt("LoadingText", "Loading...");
         Scripted<BackGroundMusic>("BackGroundMusic").menu = new AudioClip("MenuMusic", 60);
+    }
+
+    static void Settings()
+    {
+        SettingsManager m = Obj("SettingsManager").AddComponent<SettingsManager>();
+        m.soundText = Txt("SoundBtn", "").GetComponent<Text>();
+        m.vibrateText = Txt("VibrateBtn", "").GetComponent<Text>();
     }
 
     static void ChooseACharacter()
@@ -241,6 +250,7 @@ public static class Scenes
         s.specialai = new AudioClip("SpecialAi", 0.5f);
         s.punch = new[] { new AudioClip("Punch1", 0.3f), new AudioClip("Punch2", 0.3f), new AudioClip("Punch3", 0.3f) };
 
+        Obj("AdsManager").AddComponent<AdsManager>();
         Obj("JoyStick").AddComponent<JoyStick>().radius = 100;
         Obj("TutorialManager").AddComponent<TutorialManager>().tutorialPanel = Txt("TutorialPanel", "Move with the joystick; punch, special and block with the buttons");
 

@@ -80,4 +80,14 @@ public class ArcadeTests
         Play.Do("click MenuBtn", "click OneVsOneBTN");
         Assert.Equal("ChooseACharacter", Play.Scene);
     }
+
+    [Fact]
+    public void LastFightOfTheLadderIsAgainstOrban()
+    {
+        Ladder(0, 8);
+        Play.Do("click improvedPlayArcadeButton");
+        Assert.Equal(15, PlayerPrefs.GetInt("ArcadeOponent"));
+        Assert.Equal("Orban(Clone)", HealthManager.Ai.gameObject.name);
+        Assert.Equal("Orban", Play.Sprite(Play.Script<GameManager>().aiPic));
+    }
 }

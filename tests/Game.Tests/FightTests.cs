@@ -187,7 +187,7 @@ public class FightTests
         PlayerPrefs.SetFloat("FightTwo", 30);
         Play.ArcadeFight(0);
         Play.StartFight();
-        for (int i = 0; i < 100 && !GameManager.gameEnd; i++) Play.Do("wait 5");
+        Play.Lose();
         GameManager game = Play.Script<GameManager>();
         Assert.Equal("ai", GameManager.winner);
         Assert.Equal("FightThree", PlayerPrefs.GetString("FightNumber"));
@@ -200,5 +200,32 @@ public class FightTests
         Assert.False(game.arcadenextbtn.activeSelf);
         Assert.Equal(0f, PlayerPrefs.GetFloat("FightThree"));
         Assert.True(PlayerPrefs.HasKey("FightThree"));
+    }
+
+    [Fact]
+    public void EndPanelButtonsShowAnAdThenLeadOn()
+    {
+        Play.NewGame(1);
+        Play.ArcadeFight(0);
+        Play.StartFight();
+        Play.Lose();
+        Play.Do("click RestartBtn");
+        Assert.Empty(Engine.log.FindAll(l => l == "Advertisement.Show"));
+        Play.Do("wait 2.2", "click RestartBtn");
+        Assert.Equal(new[] { "Advertisement.Show", "scene: GameScene" }, Engine.log.GetRange(Engine.log.Count - 2, 2));
+        Assert.Equal("FightOne", PlayerPrefs.GetString("FightNumber"));
+        Play.StartFight();
+        Play.Lose();
+        Play.Do("wait 2.2", "click arcadeMenuBtn");
+        Assert.Equal(new[] { "Advertisement.Show", "scene: ArcadeScene" }, Engine.log.GetRange(Engine.log.Count - 2, 2));
+        Play.Do("click MenuBtn");
+        Play.NormalFight(0, 1);
+        Play.StartFight();
+        Play.Lose();
+        Play.Do("wait 2.2");
+        Assert.True(Play.Script<GameManager>().gameovernormal.activeSelf);
+        Play.Do("click MenuBtn");
+        Assert.Equal(new[] { "Advertisement.Show", "scene: FirstScene" }, Engine.log.GetRange(Engine.log.Count - 2, 2));
+        Assert.False(GameManager.startads);
     }
 }

@@ -99,4 +99,57 @@ public class MenuTests
         Play.Do("click NextBtn", "click ActivateFighter 0", "click PlayBtn", "click MenuBtn", "wait 0.1");
         Assert.True(GameObject.Find("BackGroundMusic").GetComponent<AudioSource>().isPlaying);
     }
+
+    [Fact]
+    public void RecordsShowsTheLeaderboard()
+    {
+        Play.NewGame();
+        Play.Do("click openLeaderAchivPanel", "click RecordsBtn");
+        Assert.Equal("Social.ShowLeaderboardUI", Engine.log[Engine.log.Count - 1]);
+    }
+
+    [Fact]
+    public void AboutUsAndSettingsOpenAndGoBack()
+    {
+        Play.NewGame();
+        Play.Do("click AboutUsBtn");
+        Assert.Equal("AboutUs", Play.Scene);
+        Play.Do("click backBtn", "click SettingsBtn");
+        Assert.Equal("Settings", Play.Scene);
+        Play.Do("click backBtn");
+        Assert.Equal("FirstScene", Play.Scene);
+    }
+
+    [Fact]
+    public void SettingsSwitchSoundAndVibrationAndTheGameFollows()
+    {
+        Play.NewGame(1);
+        AudioSource music = GameObject.Find("BackGroundMusic").GetComponent<AudioSource>();
+        Play.Do("click SettingsBtn");
+        SettingsManager settings = Play.Script<SettingsManager>();
+        Assert.Equal("ON", settings.soundText.text);
+        Assert.Equal("ON", settings.vibrateText.text);
+        Play.Do("click SoundBtn", "click VibrateBtn");
+        Assert.Equal("OFF", settings.soundText.text);
+        Assert.Equal("OFF", PlayerPrefs.GetString("VibrateOFFON"));
+        Assert.False(music.isPlaying);
+        Play.Do("click SoundBtn");
+        Assert.Equal("ON", PlayerPrefs.GetString("SoundOFFON"));
+        Assert.True(music.isPlaying);
+        Play.Do("click SoundBtn", "click backBtn", "click SettingsBtn");
+        Assert.Equal("OFF", Play.Script<SettingsManager>().soundText.text);
+        Play.Do("click backBtn");
+
+        Play.ArcadeFight(0);
+        GameManager game = Play.Script<GameManager>();
+        Play.Do("click closeTutorialBtn", "wait 0.1");
+        Assert.True(CharacterSounds.gamestarts);
+        Play.Lose();
+        Play.Do("wait 0.1");
+        Assert.True(game.gameoverarcade.activeSelf);
+        Assert.False(game.audioPl.isPlaying);
+        Assert.False(Play.Script<CharacterSounds>().GetComponent<AudioSource>().isPlaying);
+        Assert.DoesNotContain("Handheld.Vibrate", Engine.log);
+        Assert.True(HealthManager.Player.health < 0);
+    }
 }

@@ -43,5 +43,11 @@ static class Play
     // past the tutorial and both fighters' intro voices
     public static void StartFight() { Do("click closeTutorialBtn", "wait 2.1"); }
 
+    // an idle player, until the AI has won
+    public static void Lose()
+    {
+        for (int i = 0; i < 1000 && !GameManager.gameEnd; i++) Do("wait 0.5");
+    }
+
     public static float Distance { get { return HealthManager.Ai.positionCheck.transform.position.x - HealthManager.Player.positionCheck.transform.position.x; } }
 }

@@ -595,22 +595,22 @@ public class ArcadeManager : MonoBehaviour {
 			SceneManager.LoadScene("GameScene");
 			break;
 		case "Varga":
-			PlayerPrefs.SetInt ("ArcadeOponent", 11);
+			PlayerPrefs.SetInt ("ArcadeOponent", 12);
 			PlayerPrefs.SetInt ("FirstCampaignScreen", 0);
 			SceneManager.LoadScene("GameScene");
 			break;
 		case "Juhasz":
-			PlayerPrefs.SetInt ("ArcadeOponent", 11);
+			PlayerPrefs.SetInt ("ArcadeOponent", 13);
 			PlayerPrefs.SetInt ("FirstCampaignScreen", 0);
 			SceneManager.LoadScene("GameScene");
 			break;
 		case "Nemeth":
-			PlayerPrefs.SetInt ("ArcadeOponent", 11);
+			PlayerPrefs.SetInt ("ArcadeOponent", 14);
 			PlayerPrefs.SetInt ("FirstCampaignScreen", 0);
 			SceneManager.LoadScene("GameScene");
 			break;
 		case "Orban":
-			PlayerPrefs.SetInt ("ArcadeOponent", 11);
+			PlayerPrefs.SetInt ("ArcadeOponent", 15);
 			PlayerPrefs.SetInt ("FirstCampaignScreen", 0);
 			SceneManager.LoadScene("GameScene");
 			break;

@@ -128,6 +128,7 @@ public class FirstSceneManager : MonoBehaviour
 
     public void RecordsBtn()
     {
+        Social.ShowLeaderboardUI();
     }
 
     public void exitBtn()
