@@ -16,12 +16,9 @@ namespace UnityEngine
             events[trigger].Add(new KeyValuePair<float, string>(time, method));
         }
 
-        /// <summary>Stand-in only: a parameter's value (a trigger's is the number of times it was set).</summary>
-        public object Get(string name) { return parameters.TryGetValue(name, out object v) ? v : null; }
-
         public void SetTrigger(string name)
         {
-            parameters[name] = (Get(name) is int n ? n : 0) + 1;
+            parameters[name] = true;
             if (events.TryGetValue(name, out var list))
                 foreach (var e in list) Engine.Later(e.Key, () => { if (!destroyed) gameObject.SendMessage(e.Value); });
         }

@@ -21,7 +21,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
+            GameObject source = original as GameObject;
             var map = new Dictionary<Object, Object>();
             GameObject copy = source.CopyTree(null, map);
             copy.name = source.name + "(Clone)";
@@ -35,7 +35,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { Engine.Later(t, () => obj.Kill()); }
-        public static void DontDestroyOnLoad(Object target) { ((target as GameObject) ?? (target as Component).gameObject).keep = true; }
+        public static void DontDestroyOnLoad(Object target) { ((GameObject)target).keep = true; }
 
         internal virtual void Kill() { destroyed = true; }
     }

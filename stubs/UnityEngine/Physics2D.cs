@@ -11,10 +11,9 @@ namespace UnityEngine
         public Vector2 velocity;
         public bool isKinematic;
         public float gravityScale = 1;
-        public float mass = 1;
         internal bool grounded;
 
-        public void AddForce(Vector2 force, ForceMode2D mode) { velocity = velocity + force / mass; }
+        public void AddForce(Vector2 force, ForceMode2D mode) { velocity = velocity + force; } // a mass of 1
         public void AddTorque(float torque) { }
     }
 
