@@ -42,8 +42,7 @@ public static class Scenes
 
     static Button Btn(string name, GameObject parent = null, bool active = true)
     {
-        Button button = Img(name, name, parent, active).gameObject.AddComponent<Button>();
-        return button;
+        return Img(name, name, parent, active).gameObject.AddComponent<Button>();
     }
 
     static GameObject Txt(string name, string text, GameObject parent = null, bool active = true)

@@ -104,7 +104,6 @@ namespace UnityEngine
                 rb.grounded = onGround;
             }
 
-            colliders = Colliders();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
