@@ -77,6 +77,18 @@ public class FightTests
         Play.Do("wait 0.1", "click FistAttackBtn", "wait 0.2");
         Assert.Equal(before - 6, ai.health);
         Assert.True(Play.Script<HealthManager>().AiHlt.GetComponent<UnityEngine.UI.Image>().fillAmount < 1);
+
+        // the punch that takes the last 3 points is a knock-out, and the AI's punch after it changes nothing
+        ai.health = 3;
+        HealthManager.Player.health = 3;
+        Play.Do("wait 0.3");
+        ai.block = false;
+        Play.Do("click FistAttackBtn");
+        ai.attackfist = true;
+        Play.Do("wait 0.5");
+        Assert.True(GameManager.gameEnd);
+        Assert.Equal("player", GameManager.winner);
+        Assert.Equal(3f, HealthManager.Player.health);
     }
 
     [Fact]

@@ -150,6 +150,6 @@ public class MenuTests
         Assert.False(game.audioPl.isPlaying);
         Assert.False(Play.Script<CharacterSounds>().GetComponent<AudioSource>().isPlaying);
         Assert.DoesNotContain("Handheld.Vibrate", Engine.log);
-        Assert.True(HealthManager.Player.health < 0);
+        Assert.Equal(0f, HealthManager.Player.health);
     }
 }

@@ -295,6 +295,11 @@ public class CharacterMovement : MonoBehaviour
     //if caracter have been attacked by wepon
     private void OnTriggerEnter2D(Collider2D col)
     {
+        //once the fight has ended no hit counts
+        if (GameManager.gameEnd)
+        {
+            return;
+        }
         //if hitted by weapon and weapon isnt same character weapon
         if (col.gameObject.tag == "Weapon")
         {
@@ -338,7 +343,7 @@ public class CharacterMovement : MonoBehaviour
                         health = health - 8;
 
                         //if health left is more than 0, we do push back
-                        if(health >= 0)
+                        if(health > 0)
                         {
                             rb.isKinematic = false;
                             wepattack = true;
@@ -427,7 +432,7 @@ public class CharacterMovement : MonoBehaviour
                         //minus from health
                         health = health - 8;
                         //if health left is more than 0, we do push back
-                        if (health >= 0)
+                        if (health > 0)
                         {
                             wepattack = true;
                             rb.velocity = Vector3.zero;
@@ -492,7 +497,7 @@ public class CharacterMovement : MonoBehaviour
                 }
                 //minus from health
                 health = health - 3;
-                if (health >= 0)
+                if (health > 0)
                 {
                 }
                 else
@@ -552,7 +557,7 @@ public class CharacterMovement : MonoBehaviour
 
                 //minus from health
                 health = health - 3;
-                if (health >= 0)
+                if (health > 0)
                 {
                 }
                 else
