@@ -4,7 +4,8 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         public Sprite sprite;
-        public float fillAmount = 1;
+        float fill = 1;
+        public float fillAmount { get { return fill; } set { fill = System.Math.Clamp(value, 0f, 1f); } } // 0 to 1, as in Unity
     }
 
     public class Button : Behaviour

@@ -210,6 +210,7 @@ public class FightTests
         Assert.True(game.restartCampaignBattle.activeSelf);
         Assert.True(game.arcademenubtn.activeSelf);
         Assert.False(game.arcadenextbtn.activeSelf);
+        Assert.Equal(0f, Play.Script<HealthManager>().playerhlt.GetComponent<UnityEngine.UI.Image>().fillAmount);
         Assert.Equal(0f, PlayerPrefs.GetFloat("FightThree"));
         Assert.True(PlayerPrefs.HasKey("FightThree"));
     }
