@@ -79,6 +79,12 @@ public class ArcadeTests
         Assert.False(Play.Script<ArcadeManager>().completeCampaignPanel.activeSelf);
         Play.Do("click MenuBtn", "click OneVsOneBTN");
         Assert.Equal("ChooseACharacter", Play.Scene);
+
+        // a faster campaign is the new best score
+        for (int i = 0; i < 9; i++) PlayerPrefs.SetFloat(fights[i], 5 + i);
+        Play.Do("click backBtn", "click ArcadeBtn");
+        Assert.Equal(81f, PlayerPrefs.GetFloat("bestscore"));
+        Assert.Equal(81000, Social.scores["LEADERBOARD_ID_PLACEHOLDER"]);
     }
 
     [Fact]

@@ -477,7 +477,7 @@ public class ArcadeManager : MonoBehaviour {
 			PlayServices.unlockCampaignAchivement();
 			PlayServices.unlockCharacterAchivement (FighterChosen.GetComponent<Image>().sprite.name);
 			if(PlayerPrefs.HasKey ("bestscore")){
-				if(TotalTime() > PlayerPrefs.GetFloat ("bestscore")){
+				if(TotalTime() < PlayerPrefs.GetFloat ("bestscore")){
 					PlayerPrefs.SetFloat ("bestscore", TotalTime ());
 					PlayServices.putscore ("LEADERBOARD_ID_PLACEHOLDER", (int)(TotalTime()*1000));
 				}
