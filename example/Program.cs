@@ -14,8 +14,24 @@ public static class Program
     {
         Start();
         string line;
-        while ((line = Console.ReadLine()) != null && Command(line)) { }
+        while ((line = Console.ReadLine()) != null && Typed(line)) { }
     }
+
+    // a command that can't be read (a word or number missing or wrong) gets the usage, and the game goes on
+    static bool Typed(string line)
+    {
+        try
+        {
+            return Command(line);
+        }
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is TargetParameterCountException)
+        {
+            Console.WriteLine(usage);
+            return true;
+        }
+    }
+
+    const string usage = "commands: click <Method> [n], drag <x> <y>, release, wait <seconds>, show, prefs, quit";
 
     /// <summary>A new game: the scenes registered and FirstScene open.</summary>
     public static void Start()
@@ -65,7 +81,7 @@ public static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("commands: click <Method> [n], drag <x> <y>, release, wait <seconds>, show, prefs, quit");
+                Console.WriteLine(usage);
                 break;
         }
         return !Engine.quit;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -20,6 +22,12 @@ public class ChoosingTests
         Play.Do("click backBtn");
         Assert.Equal("FirstScene", Play.Scene);
         Assert.Equal(0, PlayerPrefs.GetInt("ArcadeChosen"));
+
+        // the host answers a command it can't read with its usage, and the game goes on
+        Console.SetIn(new StringReader("click ArcadeBtn\nclick NextBtn\nclick ActivateFighter\nclick ActivateFighter x\nwait\nclick\nclick ActivateFighter 2\nclick PlayBtn\n"));
+        Program.Main();
+        Assert.Equal("ArcadeScene", Play.Scene);
+        Assert.Equal(2, PlayerPrefs.GetInt("ArcadeFighterChoose"));
     }
 
     [Fact]
