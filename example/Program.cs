@@ -48,6 +48,10 @@ public static class Program
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         switch (w.Length == 0 ? "" : w[0])
         {
+            // the scenes' numbered buttons are the fighters', 0 to 15
+            case "click" when w.Length > 2 && (uint)int.Parse(w[2]) >= Scenes.characters.Length:
+                Console.WriteLine("no button for " + w[1] + " " + w[2] + " in " + SceneManager.GetActiveScene().name);
+                break;
             case "click":
                 Click(w[1], w.Length > 2 ? new object[] { int.Parse(w[2]) } : null);
                 Engine.Frame();
