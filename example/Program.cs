@@ -24,7 +24,7 @@ public static class Program
         {
             return Command(line);
         }
-        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is TargetParameterCountException)
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is OverflowException || e is TargetParameterCountException)
         {
             Console.WriteLine(usage);
             return true;

@@ -24,7 +24,7 @@ public class ChoosingTests
         Assert.Equal(0, PlayerPrefs.GetInt("ArcadeChosen"));
 
         // the host answers a command it can't read with its usage, and a number that no button has with that, and the game goes on
-        Console.SetIn(new StringReader("click ArcadeBtn\nclick NextBtn\nclick ActivateFighter\nclick ActivateFighter x\nwait\nclick\nclick ActivateFighter 16\nclick ActivateFighter 2\nclick PlayBtn\n"));
+        Console.SetIn(new StringReader("click ArcadeBtn\nclick NextBtn\nclick ActivateFighter\nclick ActivateFighter x\nwait\nclick\nclick ActivateFighter 16\nclick ActivateFighter 22222222222\nclick ActivateFighter 2\nclick PlayBtn\n"));
         Program.Main();
         Assert.Equal("ArcadeScene", Play.Scene);
         Assert.Equal(2, PlayerPrefs.GetInt("ArcadeFighterChoose"));
