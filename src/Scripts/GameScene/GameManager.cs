@@ -26,7 +26,7 @@ public class GameManager : MonoBehaviour
 
     public Text timer;
     private float starttime;
-    private float t;
+    private float fighttime;
 
     public GameObject gameoverarcade;
     public GameObject gameovernormal;
@@ -90,7 +90,7 @@ public class GameManager : MonoBehaviour
         }
         else if (ArcadeOrNormal == "Arcade")
         {
-            background.GetComponent<Image>().sprite = backgrounds[getFightNumber("Arcade",PlayerPrefs.GetInt("ArcadeOponent"))];
+            background.GetComponent<Image>().sprite = backgrounds[getFightBackground("Arcade",PlayerPrefs.GetInt("ArcadeOponent"))];
             specialattackbtn.GetComponent<Image>().sprite = specialpics[PlayerPrefs.GetInt("ArcadeFighterChoose")];
             player = Instantiate(fighters[PlayerPrefs.GetInt("ArcadeFighterChoose")], playerspawn.transform.position, Quaternion.identity);
             player.transform.localScale = new Vector3(-1, 1, 1);
@@ -196,7 +196,7 @@ public class GameManager : MonoBehaviour
 
                 if(ArcadeOrNormal == "Arcade")
                 {
-                    PlayerPrefs.SetFloat(PlayerPrefs.GetString("FightNumber"), t);
+                    PlayerPrefs.SetFloat(PlayerPrefs.GetString("FightNumber"), fighttime);
 
                     if (volumeoffon == "ON")
                     {
@@ -265,27 +265,27 @@ public class GameManager : MonoBehaviour
     private void counttime()
     {
         
-        t = Time.time - starttime - timepaused ;
-        if(t < 0)
+        fighttime = Time.time - starttime - timepaused ;
+        if(fighttime < 0)
         {
-            t = 0;
+            fighttime = 0;
         }
-        string minutes = ((int)t / 60).ToString();
-        string seconds = (t % 60).ToString("f2");
+        string minutes = ((int)fighttime / 60).ToString();
+        string seconds = (fighttime % 60).ToString("f2");
         timer.text = minutes + ":" + seconds;
     }
 
-    private void activateEndGamePanel(string x, string y)
+    private void activateEndGamePanel(string type, string fightWinner)
     {
-        if (x == "Arcade")
+        if (type == "Arcade")
         {
-            if (y == "player")
+            if (fightWinner == "player")
             {
                 winOrlosepicArcade.GetComponent<Image>().sprite = winOrlose[0];
                 gameoverarcade.SetActive(true);
                 restartCampaignBattle.SetActive(false);
             }
-            else if (y == "ai")
+            else if (fightWinner == "ai")
             {
                 winOrlosepicArcade.GetComponent<Image>().sprite = winOrlose[1];
                 gameoverarcade.SetActive(true);
@@ -295,14 +295,14 @@ public class GameManager : MonoBehaviour
                 restartCampaignBattle.SetActive(true);
             }
         }
-        else if (x == "Normal")
+        else if (type == "Normal")
         {
-            if (y == "player")
+            if (fightWinner == "player")
             {
                 winOrlosepicNormal.GetComponent<Image>().sprite = winOrlose[0];
                 gameovernormal.SetActive(true);
             }
-            else if (y == "ai")
+            else if (fightWinner == "ai")
             {
                 winOrlosepicNormal.GetComponent<Image>().sprite = winOrlose[1];
                 gameovernormal.SetActive(true);
@@ -453,7 +453,7 @@ public class GameManager : MonoBehaviour
         pauseendpanel.SetActive(false);
     }
 
-    private int getFightNumber(string type, int oponent)
+    private int getFightBackground(string type, int oponent)
     {
         string fightnumber = PlayerPrefs.GetString("FightNumber");
         
