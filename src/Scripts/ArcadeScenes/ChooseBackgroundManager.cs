@@ -9,15 +9,15 @@ public class ChooseBackgroundManager : MonoBehaviour
 
     public GameObject backgroundImage;
     public Sprite[] backgrounds;
-    private int x;
+    private int background;
     public GameObject loadingText;
 
     
 	// Use this for initialization
 	void Start ()
     {
-        x = 0;
-        backgroundImage.GetComponent<Image>().sprite = backgrounds[x];
+        background = 0;
+        backgroundImage.GetComponent<Image>().sprite = backgrounds[background];
 
         player[PlayerPrefs.GetInt("FighterChoose")].SetActive(true);
         ai[PlayerPrefs.GetInt("FighterOponent")].SetActive(true);
@@ -27,24 +27,24 @@ public class ChooseBackgroundManager : MonoBehaviour
 
     public void leftbtn()
     {
-        x--;
-        if(x < 0)
+        background--;
+        if(background < 0)
         {
-            x = backgrounds.Length - 1;
+            background = backgrounds.Length - 1;
         }
-        backgroundImage.GetComponent<Image>().sprite = backgrounds[x];
+        backgroundImage.GetComponent<Image>().sprite = backgrounds[background];
 
     }
 
     public void rightbtn()
     {
-        x++;
-        if (x >= backgrounds.Length)
+        background++;
+        if (background >= backgrounds.Length)
         {
-            x = 0;
+            background = 0;
         }
 
-        backgroundImage.GetComponent<Image>().sprite = backgrounds[x];
+        backgroundImage.GetComponent<Image>().sprite = backgrounds[background];
     }
 
     public void playbtn()
@@ -52,7 +52,7 @@ public class ChooseBackgroundManager : MonoBehaviour
         loadingText.SetActive(true);
         if (PlayerPrefs.GetString("ArcadeOrNormal") == "Normal")
         {
-            PlayerPrefs.SetInt("Background", x);
+            PlayerPrefs.SetInt("Background", background);
         }
         SceneManager.LoadScene("GameScene");
     }

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class ChooseCharacter : MonoBehaviour {
 
     public GameObject[] objects;    
-    private int x;
+    private int fighter;
 
     public Sprite[] fighterDesc;
     public GameObject choosefigherimage;
@@ -17,7 +17,7 @@ public class ChooseCharacter : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-        x = -1;
+        fighter = -1;
 
         objects = new GameObject[transform.childCount];
 
@@ -34,7 +34,7 @@ public class ChooseCharacter : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (x >= 0)
+        if (fighter >= 0)
         {
             if (!nextBtn.IsInteractable())
             {
@@ -44,32 +44,32 @@ public class ChooseCharacter : MonoBehaviour {
 		
 	}
 
-    public void ActivateFighter(int x)
+    public void ActivateFighter(int fighter)
     {
 
-        if (this.x != -1)
+        if (this.fighter != -1)
         {
-            objects[this.x].SetActive(false);
+            objects[this.fighter].SetActive(false);
         }
-        this.x = x;
-        objects[x].SetActive(true);
-        choosefigherimage.GetComponent<Image>().sprite = fighterDesc[x];
+        this.fighter = fighter;
+        objects[fighter].SetActive(true);
+        choosefigherimage.GetComponent<Image>().sprite = fighterDesc[fighter];
         
     }
 
     public void PlayBtn()
     {
-        if (x != -1)
+        if (fighter != -1)
         {
             if(arcadeornormal == "Arcade")
             {
                 PlayerPrefs.SetInt("ArcadeChosen", 1);
-                PlayerPrefs.SetInt("ArcadeFighterChoose", x);
+                PlayerPrefs.SetInt("ArcadeFighterChoose", fighter);
                 SceneManager.LoadScene("ArcadeScene");
             }
             else if(arcadeornormal == "Normal")
             {
-                PlayerPrefs.SetInt("FighterChoose", x);
+                PlayerPrefs.SetInt("FighterChoose", fighter);
                 SceneManager.LoadScene("ChooseOponent");
             }
 

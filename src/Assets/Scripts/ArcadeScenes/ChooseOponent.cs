@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class ChooseOponent : MonoBehaviour {
 
     public GameObject[] objects;
-    private int x;
+    private int oponent;
 
     public Sprite[] fighterDesc;
     public GameObject choosefigherimage;
@@ -14,12 +14,12 @@ public class ChooseOponent : MonoBehaviour {
     public Button nextBtn;
 
     public GameObject[] buttons;
-    private int m;
+    private int fighter;
     
     private string arcadeOrNormal;
     // Use this for initialization
     void Start () {
-        x = -1;
+        oponent = -1;
 
         objects = new GameObject[transform.childCount];
 
@@ -32,8 +32,8 @@ public class ChooseOponent : MonoBehaviour {
 
         if (arcadeOrNormal == "Normal")
         {
-            m = PlayerPrefs.GetInt("FighterChoose");
-            GameObject fightertext = buttons[m].transform.GetChild(0).gameObject;
+            fighter = PlayerPrefs.GetInt("FighterChoose");
+            GameObject fightertext = buttons[fighter].transform.GetChild(0).gameObject;
             fightertext.SetActive(true);
         }
 
@@ -43,7 +43,7 @@ public class ChooseOponent : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        if (x >= 0)
+        if (oponent >= 0)
         {
             if (!nextBtn.IsInteractable())
             {
@@ -52,25 +52,25 @@ public class ChooseOponent : MonoBehaviour {
         }
     }
 
-    public void ActivateFighter(int x)
+    public void ActivateFighter(int oponent)
     {
-        if (x != m)
+        if (oponent != fighter)
         {
-            if (this.x != -1)
+            if (this.oponent != -1)
             {
-                objects[this.x].SetActive(false);
+                objects[this.oponent].SetActive(false);
             }
-            this.x = x;
-            objects[x].SetActive(true);
-            choosefigherimage.GetComponent<Image>().sprite = fighterDesc[x];
+            this.oponent = oponent;
+            objects[oponent].SetActive(true);
+            choosefigherimage.GetComponent<Image>().sprite = fighterDesc[oponent];
             
         }
     }
     public void PlayBtn()
     {
-        if (x != -1 && arcadeOrNormal == "Normal")
+        if (oponent != -1 && arcadeOrNormal == "Normal")
         {
-            PlayerPrefs.SetInt("FighterOponent", x);
+            PlayerPrefs.SetInt("FighterOponent", oponent);
             SceneManager.LoadScene("ChooseBackground");
         }
             
