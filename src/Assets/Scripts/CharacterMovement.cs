@@ -7,8 +7,8 @@ public class CharacterMovement : MonoBehaviour
 	public Animator anim;//joins animator
 
     private float movementX;//cheks which direction character is going
-	private bool fistcolider;
-	private bool legcolider;
+	private bool fistcolliderOn;
+	private bool legcolliderOn;
 
     public float speed;//movement speed of character
 
@@ -68,7 +68,7 @@ public class CharacterMovement : MonoBehaviour
         block = false;
         aitrigger = 0;
         wepattack = false;
-        fistcolider = false;
+        fistcolliderOn = false;
         fightNumber = string.Empty;
         if (PlayerPrefs.HasKey("SoundOFFON"))
         {
@@ -205,27 +205,27 @@ public class CharacterMovement : MonoBehaviour
         }
 
         //activate fist collider when setted
-        if (fistcolider == true)
+        if (fistcolliderOn == true)
         {
             fiststarttime += Time.deltaTime;
             fistcollider.enabled = true;
             if(fiststarttime >= fisttotaltime)
             {
                 fistcollider.enabled = false;
-                fistcolider = false;
+                fistcolliderOn = false;
                 fiststarttime = 0;
             }
         }
 
         //activate leg collider when setted
-        if (legcolider == true)
+        if (legcolliderOn == true)
         {
             legstarttime += Time.deltaTime;
             legcollider.enabled = true;
             if(legstarttime >= legtotaltime)
             {
                 legcollider.enabled = false;
-                legcolider = false;
+                legcolliderOn = false;
                 legstarttime = 0;
             }
         }
@@ -852,13 +852,13 @@ public class CharacterMovement : MonoBehaviour
     //use this function within fist animation event(when attack happening)
     void enablefistcollider()
     {
-        fistcolider = true;
+        fistcolliderOn = true;
     }
 
     //use this function within fist animation event(when attack finish)
     void disablefistcollider()
     {
-        fistcolider = false;
+        fistcolliderOn = false;
     }
 
     //function what use kick attack
@@ -875,14 +875,14 @@ public class CharacterMovement : MonoBehaviour
 
     void enablelegcollider()
     {
-        legcolider = true;
+        legcolliderOn = true;
     }
 
     //use this function within leg animation event(when attack finish)
 
     void disablelegcollider()
     {
-        legcolider = false;
+        legcolliderOn = false;
     }
 
     //next functions use of events within animations for enable and disable weapon
