@@ -5,7 +5,7 @@ public class CharacterSounds : MonoBehaviour
     public AudioClip[] charstart;
     public AudioClip[] charwin;
     public AudioClip[] charlose;
-    private AudioSource player;
+    private AudioSource audioPl;
     private int charfighter;
     private int charoponent;
 
@@ -40,7 +40,7 @@ public class CharacterSounds : MonoBehaviour
             volumeoffon = "ON";
         }
 
-        player = GetComponent<AudioSource>();
+        audioPl = GetComponent<AudioSource>();
         
 	    if(PlayerPrefs.GetString("ArcadeOrNormal") == "Arcade")
         {
@@ -58,7 +58,7 @@ public class CharacterSounds : MonoBehaviour
         {
             if (volumeoffon == "ON")
             {
-                GameUtils.playSound(charstart[charfighter],player);
+                GameUtils.playSound(charstart[charfighter],audioPl);
                 firstcharsound = false;
             }
             else
@@ -77,51 +77,51 @@ public class CharacterSounds : MonoBehaviour
 
         if(volumeoffon == "ON" && tutorialCompleted)
         {
-    	    if(player.isPlaying == false && startedloop == false && firstcharsound)
+    	    if(audioPl.isPlaying == false && startedloop == false && firstcharsound)
             {
-                GameUtils.playSound(charstart[charfighter],player);
+                GameUtils.playSound(charstart[charfighter],audioPl);
                 firstcharsound = false;
             }
-            if(player.isPlaying == false && startedloop == false && firstcharsound == false)
+            if(audioPl.isPlaying == false && startedloop == false && firstcharsound == false)
             {
-                GameUtils.playSound(charstart[charoponent],player);
+                GameUtils.playSound(charstart[charoponent],audioPl);
                 startedloop = true;
             }
-            if(player.isPlaying == false && startedloop == true && firstcharsound == false && gamestarts == false)
+            if(audioPl.isPlaying == false && startedloop == true && firstcharsound == false && gamestarts == false)
             {
                 gamestarts = true;
             }
 
-            if(GameManager.gameEnd && player.isPlaying == false && endloop == false && finalloop == false && GameManager.winner != "none")
+            if(GameManager.gameEnd && audioPl.isPlaying == false && endloop == false && finalloop == false && GameManager.winner != "none")
             {
                 if(GameManager.winner == "ai")
                 {
-                    GameUtils.playSound(charlose[charfighter],player);
+                    GameUtils.playSound(charlose[charfighter],audioPl);
                     endloop = true;
                 }
                 else if (GameManager.winner == "player")
                 {
-                    GameUtils.playSound(charwin[charfighter],player);
+                    GameUtils.playSound(charwin[charfighter],audioPl);
                     endloop = true;
                 }
             }
 
-            if(GameManager.gameEnd && endloop == true &&  player.isPlaying == false && finalloop == false)
+            if(GameManager.gameEnd && endloop == true &&  audioPl.isPlaying == false && finalloop == false)
             {
                 
                 if (GameManager.winner == "ai")
                 {
-                    GameUtils.playSound(charwin[charoponent],player);
+                    GameUtils.playSound(charwin[charoponent],audioPl);
                     finalloop = true;
                 }
                 else if (GameManager.winner == "player")
                 {
-                    GameUtils.playSound(charlose[charoponent],player);
+                    GameUtils.playSound(charlose[charoponent],audioPl);
                     finalloop = true;
                 }
             }
 
-            if (GameManager.gameEnd && endloop == true && player.isPlaying == false && finalloop == true && showpop == false)
+            if (GameManager.gameEnd && endloop == true && audioPl.isPlaying == false && finalloop == true && showpop == false)
             {
                 showpop = true;
             }
