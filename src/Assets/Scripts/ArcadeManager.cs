@@ -531,7 +531,7 @@ public class ArcadeManager : MonoBehaviour {
 
 		loadingText.SetActive (true);
 		if(fightnumber != "Complete"){
-			fightoponent = (GameObject.Find (fightnumber).GetComponent<Image>().sprite.name);
+			fightoponent = GameObject.Find (fightnumber).GetComponent<Image>().sprite.name;
 		}
 		switch(fightoponent){
 		case "Kunhalmi":

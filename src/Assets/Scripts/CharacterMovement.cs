@@ -772,7 +772,7 @@ public class CharacterMovement : MonoBehaviour
         //just to be firing no to early
         if (OnGround == true && Jump == true)
         {
-            rb.velocity = new Vector3(rb.velocity.x, 1f * JumpForce, 0);
+            rb.velocity = new Vector3(rb.velocity.x, JumpForce, 0);
             OnGround = false;
         }
     }
