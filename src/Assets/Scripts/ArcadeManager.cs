@@ -47,9 +47,9 @@ public class ArcadeManager : MonoBehaviour {
 
 	void Start () {
 		
-		    int chrctr= PlayerPrefs.GetInt ("ArcadeFighterChoose");
-		   BtnImageSetUp(chrctr);
-		   FighterChosen.GetComponent<Image> ().sprite = sprites [chrctr];
+		    int fighter= PlayerPrefs.GetInt ("ArcadeFighterChoose");
+		   BtnImageSetUp(fighter);
+		   FighterChosen.GetComponent<Image> ().sprite = sprites [fighter];
 		
 	
 		CheckCampaignProgress ();
